@@ -1,0 +1,17 @@
+using System;
+using System.Windows.Forms;
+
+namespace ccenemyedit {
+  static class Program {
+    /// <summary>
+    /// The main entry point for the application.
+    /// </summary>
+    [STAThread]
+    static void Main() {
+      // Both calls must run before the first window is created.
+      Application.EnableVisualStyles();
+      Application.SetCompatibleTextRenderingDefault(false);
+      Application.Run(new Form1());
+    }
+  }
+}
