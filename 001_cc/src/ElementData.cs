@@ -4,7 +4,7 @@ using System.IO;
 namespace cc
 {
 	/// <summary>
-	/// One skill record read from elements.bin. It is read-only here, since Save writes nothing.
+	/// One skill record read from elements.bin; Save writes the edited table back.
 	/// </summary>
 	public class ElementData
 	{
@@ -36,8 +36,16 @@ namespace cc
 			}
 		}
 
+		/// <summary>
+		/// Writes every record back to elements.bin in index order.
+		/// </summary>
 		public static void Save()
 		{
+			using (FileStream fs = new FileStream("elements.bin", FileMode.OpenOrCreate))
+			{
+				foreach (var element in elements)
+					fs.Write(element.data, 0, BLOCK_SIZE);
+			}
 		}
 		#endregion
 
