@@ -68,11 +68,15 @@ namespace ccenemyedit
 		}
 		
 		/// <summary>
-		/// Writing records back is not supported. Calling this always throws.
+		/// Writes every record back to data\elements.bin in index order.
 		/// </summary>
 		public static void Save()
 		{
-			throw new Exception("Not implemented.");
+			using(FileStream stream = new FileStream("data\\elements.bin", FileMode.OpenOrCreate))
+			{
+				foreach(ElementData element in elements)
+					stream.Write(element.data, 0, BLOCK_SIZE);
+			}
 		}
 		
 		/// <summary>
