@@ -146,6 +146,12 @@ public class EditorTests : InFolder
         ElementData[,] elements = EnemyData.Enemies[0].Elements;
         Assert.Equal(new[] { 0, 7, 7, 300 },
             new[] { elements[0, 0].Index, elements[0, 1].Index, elements[2, 5].Index, elements[2, 3].Index });
+        // With 48 skills set, the list is full and a 49th pick leaves its slot empty.
+        for (int slot = 0; slot < 48; slot++)
+            EnemyData.Enemies[0].SetElement(slot / 16, slot % 16, 5);
+        grid.CurrentCell = grid[0, 3];
+        skills.SelectedIndex = 7;
+        Assert.Equal(new object[] { 0, "dummy" }, new object[] { skills.SelectedIndex, grid[0, 3].Value });
     }
 
     [Fact]

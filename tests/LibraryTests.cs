@@ -122,6 +122,12 @@ public class LibraryTests : InFolder
         Assert.Equal("(@)Soothe", grid[2, 10].Name);
         Assert.Equal(4, grid[2, 10].Level);
         Assert.Equal(127, grid.Cast<ElementData>().Count(e => e.Index == 0));
+        // The packed list holds 48 ids: a 49th skill is not set, a full grid's slot still changes.
+        for (int slot = 0; slot < 48; slot++)
+            enemy.SetElement(slot / 16, slot % 16, 5);
+        enemy.SetElement(3, 0, 7);
+        enemy.SetElement(2, 10, 300);
+        Assert.Equal(new[] { 0, 300 }, new[] { enemy.Elements[3, 0].Index, enemy.Elements[2, 10].Index });
     }
 
     [Fact]

@@ -20,13 +20,13 @@ namespace cc
 
 		public static void Read()
 		{
-			using (FileStream fs = new FileStream("elements.bin", FileMode.Open))
+			using (FileStream fs = new FileStream("elements.bin", FileMode.Open, FileAccess.Read))
 			{
 				int count = (int)fs.Length / BLOCK_SIZE;
 				// On a repeated call the existing array and objects are reused and refilled, so
 				// references handed out earlier stay valid. A longer file than on the first load
-				// would overflow the array.
-				if (elements == null) elements = new ElementData[count];
+				// grows the array.
+				if (elements == null || elements.Length < count) Array.Resize(ref elements, count);
 				for (int i = 0; i < count; i++)
 				{
 					if (elements[i] == null) elements[i] = new ElementData();

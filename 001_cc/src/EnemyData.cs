@@ -20,7 +20,7 @@ namespace cc
 		/// </summary>
 		public static void Read()
 		{
-			using (FileStream fs = new FileStream("enemydata.bin", FileMode.Open))
+			using (FileStream fs = new FileStream("enemydata.bin", FileMode.Open, FileAccess.Read))
 			{
 				// A trailing partial record is ignored; for example a 0x1610-byte file gives 32
 				// records and no remainder.
@@ -35,7 +35,7 @@ namespace cc
 					enemies[i].index = i;
 				}
 			}
-			using (FileStream fs = new FileStream("treasure.bin", FileMode.Open))
+			using (FileStream fs = new FileStream("treasure.bin", FileMode.Open, FileAccess.Read))
 			{
 				dropdata = new byte[fs.Length];
 				fs.Read(dropdata, 0, (int)fs.Length);
@@ -556,8 +556,8 @@ namespace cc
 
 		/// <summary>
 		/// Sets the skill at one level row (0-7) and grid column (0-15). Calls outside that range
-		/// are silently ignored. Index 0 means an empty slot. index is not range-checked against
-		/// the skill table.
+		/// are silently ignored, and so is a 49th skill, which the 48-entry list has no room for.
+		/// Index 0 means an empty slot. index is not range-checked against the skill table.
 		/// </summary>
 		public void SetElement(int level, int grid, int index)
 		{
@@ -568,6 +568,9 @@ namespace cc
 			// existing ones before the packed list is rebuilt.
 			var e = Elements;
 			e[level, grid] = elements[index];
+			int count = 0;
+			foreach (var element in e) if (element.Index > 0) count++;
+			if (count > 48) return;
 			// Each level has a 16-bit mask at 48 + level*2. Columns 0-7 use the low byte and
 			// columns 8-15 the high byte. For example level 3, grid 10 gives byte 55, bit 2.
 			int rffs = 48 + level * 2 + grid / 8;
@@ -588,8 +591,8 @@ namespace cc
 						// masks with 0x3F, so that flag never changes the id read back.
 						data[64 + mul * 2 + 1] = (byte)(((e[j, i].Index >> 8) | 0x40) & 0xff);
 						mul++;
-						// The list holds 48 entries, from byte 64 to byte 159. Any further set
-						// bits get no entry and are dropped.
+						// The list holds 48 entries, from byte 64 to byte 159; the count above
+						// keeps the set bits within them.
 						if (mul >= 48) return;
 					}
 				}

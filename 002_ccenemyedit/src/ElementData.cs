@@ -39,16 +39,16 @@ namespace ccenemyedit
 		{
 			// The path is relative, so it resolves against the process's current working
 			// directory. FileMode.Open throws if the file is absent.
-			using(FileStream stream = new FileStream("data\\elements.bin", FileMode.Open))
+			using(FileStream stream = new FileStream("data\\elements.bin", FileMode.Open, FileAccess.Read))
 			{
 				// Integer division drops any trailing bytes that do not fill a whole block, so a
 				// 4400-byte file yields 100 records and a 4410-byte file also yields 100.
 				int numelements = (int)stream.Length / BLOCK_SIZE;
-				// The array is only allocated on the first call. Later calls reuse it and refill
-				// the existing records in place, so references handed out earlier see the new
-				// bytes.
-				if(elements == null)
-					elements = new ElementData[numelements];
+				// The array is only allocated on the first call, and grown when the file has grown.
+				// Later calls reuse it and refill the existing records in place, so references
+				// handed out earlier see the new bytes.
+				if(elements == null || elements.Length < numelements)
+					Array.Resize(ref elements, numelements);
 				
 				for(int i=0;i<numelements;i++)
 				{

@@ -288,7 +288,7 @@ namespace ccenemyedit
 
     public static void Read()
     {
-      FileStream fileStream1 = new FileStream("data\\enemydata.bin", FileMode.Open);
+      FileStream fileStream1 = new FileStream("data\\enemydata.bin", FileMode.Open, FileAccess.Read);
       try
       {
         // The record count is the file length divided by 176. A trailing partial block is dropped
@@ -307,7 +307,7 @@ namespace ccenemyedit
         if (fileStream1 != null)
           ((Stream) fileStream1).Dispose();
       }
-      FileStream fileStream2 = new FileStream("data\\treasure.bin", FileMode.Open);
+      FileStream fileStream2 = new FileStream("data\\treasure.bin", FileMode.Open, FileAccess.Read);
       try
       {
         EnemyData.dropdata = new byte[((Stream) fileStream2).Length];
@@ -798,7 +798,8 @@ namespace ccenemyedit
     /// <summary>
     /// Puts element index at cell (level, grid) of the 8x16 grid. It updates the presence mask at
     /// bytes 48-63 and rebuilds the packed id list at bytes 64-159. An out-of-range level or grid
-    /// is ignored. Index is not checked against the element table.
+    /// is ignored, and so is a 49th element, which the 48-id list has no room for. Index is not
+    /// checked against the element table.
     /// </summary>
     public void SetElement(int level, int grid, int index)
     {
@@ -809,6 +810,12 @@ namespace ccenemyedit
       // reading it afterwards would shift later ids onto the wrong cells.
       ElementData[,] eles = this.Elements;
       eles[level, grid] = elements[index];
+      int filled = 0;
+      foreach (ElementData element in eles)
+        if (element.Index > 0)
+          ++filled;
+      if (filled > 48)
+        return;
       // Each level has two mask bytes, the low one for columns 0-7. Level 2, grid 10 gives byte
       // 53, bit 2.
       int maskOffset = 48 + level * 2 + grid / 8;
@@ -830,7 +837,7 @@ namespace ccenemyedit
             // Bit 6 is set on every stored high byte. The getter masks it off with 63.
             this.data[64 + count * 2 + 1] = (byte) (((int) eles[row, column].Index >> 8 | 64) & (int) byte.MaxValue);
             ++count;
-            // Only 48 ids fit, and filled cells after the 48th are not written.
+            // Only 48 ids fit; the count above keeps the filled cells within them.
             if (count >= 48)
               return;
           }
