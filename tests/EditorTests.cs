@@ -174,6 +174,9 @@ public class EditorTests : InFolder
     [Fact]
     public void SaveWritesBothTablesAndTheirCompressedCopies()
     {
+        // Older, longer copies are replaced whole.
+        File.WriteAllBytes("data\\enemydata.lzs", new byte[5000]);
+        File.WriteAllBytes("data\\treasure.lzs", new byte[5000]);
         Find<NumericUpDown>("hpBox").Value = 1234;
         Find<NumericUpDown>("normalDropBox").Value = 99;
         Find<Button>("saveButton").PerformClick();

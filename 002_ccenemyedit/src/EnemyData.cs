@@ -337,7 +337,7 @@ namespace ccenemyedit
         if (fileStream1 != null)
           ((Stream) fileStream1).Dispose();
       }
-      BitStream bitStream1 = new BitStream((Stream) new FileStream("data\\enemydata.lzs", FileMode.OpenOrCreate), true);
+      BitStream bitStream1 = new BitStream((Stream) new FileStream("data\\enemydata.lzs", FileMode.Create), true);
       try
       {
         FileStream fileStream2 = new FileStream("data\\enemydata.bin", FileMode.Open);
@@ -366,7 +366,7 @@ namespace ccenemyedit
         if (fileStream3 != null)
           ((Stream) fileStream3).Dispose();
       }
-      BitStream bitStream2 = new BitStream((Stream) new FileStream("data\\treasure.lzs", FileMode.OpenOrCreate), true);
+      BitStream bitStream2 = new BitStream((Stream) new FileStream("data\\treasure.lzs", FileMode.Create), true);
       try
       {
         FileStream fileStream2 = new FileStream("data\\treasure.bin", FileMode.Open);
