@@ -568,40 +568,40 @@ namespace cc
 			// existing ones before the packed list is rebuilt.
 			var e = Elements;
 			e[level, grid] = elements[index];
-			int count = 0;
-			foreach (var element in e) if (element.Index > 0) count++;
-			if (count > 48) return;
+			int filled = 0;
+			foreach (var element in e) if (element.Index > 0) filled++;
+			if (filled > 48) return;
 			// Each level has a 16-bit mask at 48 + level*2. Columns 0-7 use the low byte and
 			// columns 8-15 the high byte. For example level 3, grid 10 gives byte 55, bit 2.
-			int rffs = 48 + level * 2 + grid / 8;
+			int maskOffset = 48 + level * 2 + grid / 8;
 			int bit = grid % 8;
-			data[rffs] &= (byte)~(1 << bit);
-			if (index > 0) data[rffs] |= (byte)(1 << bit);
+			data[maskOffset] &= (byte)~(1 << bit);
+			if (index > 0) data[maskOffset] |= (byte)(1 << bit);
 
 			//try to keep the element order of the bosses to make spell/image addresses predictable
-			int mul = 0;
+			int count = 0;
 			for (int j = 0; j < 8; j++)
 			{
 				for (int i = 0; i < 16; i++)
 				{
 					if (e[j, i].Index > 0)
 					{
-						data[64 + mul * 2] = (byte)(e[j, i].Index & 0xff);
+						data[64 + count * 2] = (byte)(e[j, i].Index & 0xff);
 						// The high byte keeps bits 0-5 of the id and always sets 0x40. The getter
 						// masks with 0x3F, so that flag never changes the id read back.
-						data[64 + mul * 2 + 1] = (byte)(((e[j, i].Index >> 8) | 0x40) & 0xff);
-						mul++;
+						data[64 + count * 2 + 1] = (byte)(((e[j, i].Index >> 8) | 0x40) & 0xff);
+						count++;
 						// The list holds 48 entries, from byte 64 to byte 159; the count above
 						// keeps the set bits within them.
-						if (mul >= 48) return;
+						if (count >= 48) return;
 					}
 				}
 			}
 			// Zeroes the unused tail so that stale ids from a longer earlier list do not stay in
 			// the record.
-			for (; mul < 48; mul++)
+			for (; count < 48; count++)
 			{
-				data[64 + mul * 2] = data[64 + mul * 2 + 1] = 0;
+				data[64 + count * 2] = data[64 + count * 2 + 1] = 0;
 			}
 		}
 
@@ -616,27 +616,27 @@ namespace cc
 			{
 				var elements = ElementData.Elements;
 				ElementData[,] ret = new ElementData[8, 16];
-				short[] mul = new short[48];
-				short[] rffs = new short[8];
-				int k = 0;
-				for (int i = 0; i < mul.Length; i++)
+				short[] elementIds = new short[48];
+				short[] masks = new short[8];
+				int next = 0;
+				for (int i = 0; i < elementIds.Length; i++)
 				{
-					mul[i] = (short)(data[64 + i * 2] | (data[64 + i * 2 + 1] & 0x3f) << 8);
+					elementIds[i] = (short)(data[64 + i * 2] | (data[64 + i * 2 + 1] & 0x3f) << 8);
 				}
-				for (int i = 0; i < rffs.Length; i++)
+				for (int i = 0; i < masks.Length; i++)
 				{
-					rffs[i] = (short)(data[48 + i * 2] | data[48 + i * 2 + 1] << 8);
+					masks[i] = (short)(data[48 + i * 2] | data[48 + i * 2 + 1] << 8);
 				}
 				for (int j = 0; j < 8; j++)
 				{
 					for (int i = 0; i < 16; i++)
 					{
-						if ((rffs[j] & (1 << i)) != 0)
+						if ((masks[j] & (1 << i)) != 0)
 						{
 							// Relies on the packed list holding at least as many entries as there
 							// are set bits. An id past the end of the skill table throws.
-							ret[j, i] = elements[mul[k]];
-							k++;
+							ret[j, i] = elements[elementIds[next]];
+							next++;
 						}
 						else
 							ret[j, i] = elements[0];
