@@ -10,7 +10,7 @@ namespace ccenemyedit
   public class EnemyData
   {
     public const int BLOCK_SIZE = 176;
-    private byte[] data = new byte[176];
+    private byte[] data = new byte[BLOCK_SIZE];
     /// <summary>
     /// Looked up by record position, so the order must match enemydata.bin. A file with more
     /// records than names makes Name throw.
@@ -282,41 +282,29 @@ namespace ccenemyedit
     /// Both tables stay null until Read runs. Every static member and the drop and steal properties
     /// depend on it.
     /// </summary>
-    private static byte[] dropdata = (byte[]) null;
-    private static EnemyData[] enemies = (EnemyData[]) null;
+    private static byte[] dropdata = null;
+    private static EnemyData[] enemies = null;
     private int index;
 
     public static void Read()
     {
-      FileStream fileStream1 = new FileStream("data\\enemydata.bin", FileMode.Open, FileAccess.Read);
-      try
+      using (FileStream stream = new FileStream("data\\enemydata.bin", FileMode.Open, FileAccess.Read))
       {
         // The record count is the file length divided by 176. A trailing partial block is dropped
         // and never written back.
-        EnemyData.enemies = new EnemyData[(int) ((Stream) fileStream1).Length / 176];
+        EnemyData.enemies = new EnemyData[(int) stream.Length / BLOCK_SIZE];
         for (int index = 0; index < EnemyData.enemies.Length; ++index)
         {
           EnemyData.enemies[index] = new EnemyData();
-          ((Stream) fileStream1).Read(EnemyData.enemies[index].data, 0, 176);
+          stream.Read(EnemyData.enemies[index].data, 0, BLOCK_SIZE);
           // The position in the file, which ties each record to its name.
           EnemyData.enemies[index].index = index;
         }
       }
-      finally
+      using (FileStream stream = new FileStream("data\\treasure.bin", FileMode.Open, FileAccess.Read))
       {
-        if (fileStream1 != null)
-          ((Stream) fileStream1).Dispose();
-      }
-      FileStream fileStream2 = new FileStream("data\\treasure.bin", FileMode.Open, FileAccess.Read);
-      try
-      {
-        EnemyData.dropdata = new byte[((Stream) fileStream2).Length];
-        ((Stream) fileStream2).Read(EnemyData.dropdata, 0, EnemyData.dropdata.Length);
-      }
-      finally
-      {
-        if (fileStream2 != null)
-          ((Stream) fileStream2).Dispose();
+        EnemyData.dropdata = new byte[stream.Length];
+        stream.Read(EnemyData.dropdata, 0, EnemyData.dropdata.Length);
       }
     }
 
@@ -326,65 +314,19 @@ namespace ccenemyedit
     /// </summary>
     public static void Save()
     {
-      FileStream fileStream1 = new FileStream("data\\enemydata.bin", FileMode.OpenOrCreate);
-      try
+      using (FileStream stream = new FileStream("data\\enemydata.bin", FileMode.OpenOrCreate))
       {
         foreach (EnemyData enemy in EnemyData.enemies)
-          ((Stream) fileStream1).Write(enemy.data, 0, 176);
+          stream.Write(enemy.data, 0, BLOCK_SIZE);
       }
-      finally
-      {
-        if (fileStream1 != null)
-          ((Stream) fileStream1).Dispose();
-      }
-      BitStream bitStream1 = new BitStream((Stream) new FileStream("data\\enemydata.lzs", FileMode.Create), true);
-      try
-      {
-        FileStream fileStream2 = new FileStream("data\\enemydata.bin", FileMode.Open);
-        try
-        {
-          Lzss.Compress((Stream) fileStream2, (Stream) bitStream1, -192738304);
-        }
-        finally
-        {
-          if (fileStream2 != null)
-            ((Stream) fileStream2).Dispose();
-        }
-      }
-      finally
-      {
-        if (bitStream1 != null)
-          bitStream1.Dispose();
-      }
-      FileStream fileStream3 = new FileStream("data\\treasure.bin", FileMode.OpenOrCreate);
-      try
-      {
-        ((Stream) fileStream3).Write(EnemyData.dropdata, 0, EnemyData.dropdata.Length);
-      }
-      finally
-      {
-        if (fileStream3 != null)
-          ((Stream) fileStream3).Dispose();
-      }
-      BitStream bitStream2 = new BitStream((Stream) new FileStream("data\\treasure.lzs", FileMode.Create), true);
-      try
-      {
-        FileStream fileStream2 = new FileStream("data\\treasure.bin", FileMode.Open);
-        try
-        {
-          Lzss.Compress((Stream) fileStream2, (Stream) bitStream2, 218300928);
-        }
-        finally
-        {
-          if (fileStream2 != null)
-            ((Stream) fileStream2).Dispose();
-        }
-      }
-      finally
-      {
-        if (bitStream2 != null)
-          bitStream2.Dispose();
-      }
+      using (BitStream bitStream = new BitStream(new FileStream("data\\enemydata.lzs", FileMode.Create), true))
+      using (FileStream stream = new FileStream("data\\enemydata.bin", FileMode.Open))
+        Lzss.Compress(stream, bitStream, -192738304);
+      using (FileStream stream = new FileStream("data\\treasure.bin", FileMode.OpenOrCreate))
+        stream.Write(EnemyData.dropdata, 0, EnemyData.dropdata.Length);
+      using (BitStream bitStream = new BitStream(new FileStream("data\\treasure.lzs", FileMode.Create), true))
+      using (FileStream stream = new FileStream("data\\treasure.bin", FileMode.Open))
+        Lzss.Compress(stream, bitStream, 218300928);
     }
 
     public static int MaxTreasures
@@ -404,13 +346,13 @@ namespace ccenemyedit
     {
       get
       {
-        return (short) ((uint) this.data[22] | (uint) this.data[23] << 8);
+        return (short) (this.data[22] | this.data[23] << 8);
       }
       set
       {
         // Low byte first, then the high byte.
-        this.data[22] = (byte) ((int) value & (int) byte.MaxValue);
-        this.data[23] = (byte) ((int) value >> 8 & (int) byte.MaxValue);
+        this.data[22] = (byte) (value & byte.MaxValue);
+        this.data[23] = (byte) (value >> 8 & byte.MaxValue);
       }
     }
 
@@ -517,12 +459,12 @@ namespace ccenemyedit
     {
       get
       {
-        return (short) ((uint) this.data[162] | (uint) this.data[163] << 8);
+        return (short) (this.data[162] | this.data[163] << 8);
       }
       set
       {
-        this.data[162] = (byte) ((int) value & (int) byte.MaxValue);
-        this.data[163] = (byte) ((int) value >> 8 & (int) byte.MaxValue);
+        this.data[162] = (byte) (value & byte.MaxValue);
+        this.data[163] = (byte) (value >> 8 & byte.MaxValue);
       }
     }
 
@@ -562,11 +504,11 @@ namespace ccenemyedit
     {
       get
       {
-        return ((int) this.Innate & 1) != 0;
+        return (this.Innate & 1) != 0;
       }
       set
       {
-        this.Innate = (byte) ((uint) this.Innate & 254U | (!value ? 0U : 1U));
+        this.Innate = (byte) (this.Innate & 254 | (value ? 1 : 0));
       }
     }
 
@@ -574,11 +516,11 @@ namespace ccenemyedit
     {
       get
       {
-        return ((int) this.Innate & 2) != 0;
+        return (this.Innate & 2) != 0;
       }
       set
       {
-        this.Innate = (byte) ((uint) this.Innate & 253U | (!value ? 0U : 2U));
+        this.Innate = (byte) (this.Innate & 253 | (value ? 2 : 0));
       }
     }
 
@@ -586,11 +528,11 @@ namespace ccenemyedit
     {
       get
       {
-        return ((int) this.Innate & 4) != 0;
+        return (this.Innate & 4) != 0;
       }
       set
       {
-        this.Innate = (byte) ((uint) this.Innate & 251U | (!value ? 0U : 4U));
+        this.Innate = (byte) (this.Innate & 251 | (value ? 4 : 0));
       }
     }
 
@@ -598,11 +540,11 @@ namespace ccenemyedit
     {
       get
       {
-        return ((int) this.Innate & 8) != 0;
+        return (this.Innate & 8) != 0;
       }
       set
       {
-        this.Innate = (byte) ((uint) this.Innate & 247U | (!value ? 0U : 8U));
+        this.Innate = (byte) (this.Innate & 247 | (value ? 8 : 0));
       }
     }
 
@@ -610,11 +552,11 @@ namespace ccenemyedit
     {
       get
       {
-        return ((int) this.Innate & 16) != 0;
+        return (this.Innate & 16) != 0;
       }
       set
       {
-        this.Innate = (byte) ((uint) this.Innate & 239U | (!value ? 0U : 16U));
+        this.Innate = (byte) (this.Innate & 239 | (value ? 16 : 0));
       }
     }
 
@@ -622,11 +564,11 @@ namespace ccenemyedit
     {
       get
       {
-        return ((int) this.Innate & 32) != 0;
+        return (this.Innate & 32) != 0;
       }
       set
       {
-        this.Innate = (byte) ((uint) this.Innate & 223U | (!value ? 0U : 32U));
+        this.Innate = (byte) (this.Innate & 223 | (value ? 32 : 0));
       }
     }
 
@@ -634,11 +576,11 @@ namespace ccenemyedit
     {
       get
       {
-        return ((int) this.Innate & 64) != 0;
+        return (this.Innate & 64) != 0;
       }
       set
       {
-        this.Innate = (byte) ((uint) this.Innate & 191U | (!value ? 0U : 64U));
+        this.Innate = (byte) (this.Innate & 191 | (value ? 64 : 0));
       }
     }
 
@@ -646,11 +588,11 @@ namespace ccenemyedit
     {
       get
       {
-        return ((int) this.Innate & 128) != 0;
+        return (this.Innate & 128) != 0;
       }
       set
       {
-        this.Innate = (byte) ((uint) this.Innate & 127U | (!value ? 0U : 128U));
+        this.Innate = (byte) (this.Innate & 127 | (value ? 128 : 0));
       }
     }
 
@@ -662,15 +604,15 @@ namespace ccenemyedit
     {
       get
       {
-        return ((int) this.data[166] & 128) == 0;
+        return (this.data[166] & 128) == 0;
       }
       set
       {
         // Clear the bit first, then set it again only when copying is disallowed.
-        this.data[166] &= (byte) 127;
+        this.data[166] &= 127;
         if (value)
           return;
-        this.data[166] |= (byte) 128;
+        this.data[166] |= 128;
       }
     }
 
@@ -694,14 +636,14 @@ namespace ccenemyedit
     {
       get
       {
-        return (int) this.data[175] % 2 != 0;
+        return (this.data[175] & 1) != 0;
       }
       set
       {
-        this.data[175] &= (byte) 254;
+        this.data[175] &= 254;
         if (!value)
           return;
-        this.data[175] |= (byte) 1;
+        this.data[175] |= 1;
       }
     }
 
@@ -709,14 +651,14 @@ namespace ccenemyedit
     {
       get
       {
-        return ((int) this.data[175] & 2) != 0;
+        return (this.data[175] & 2) != 0;
       }
       set
       {
-        this.data[175] &= (byte) 253;
+        this.data[175] &= 253;
         if (!value)
           return;
-        this.data[175] |= (byte) 2;
+        this.data[175] |= 2;
       }
     }
 
@@ -724,14 +666,14 @@ namespace ccenemyedit
     {
       get
       {
-        return ((int) this.data[175] & 4) != 0;
+        return (this.data[175] & 4) != 0;
       }
       set
       {
-        this.data[175] &= (byte) 251;
+        this.data[175] &= 251;
         if (!value)
           return;
-        this.data[175] |= (byte) 4;
+        this.data[175] |= 4;
       }
     }
 
@@ -739,14 +681,14 @@ namespace ccenemyedit
     {
       get
       {
-        return ((int) this.data[175] & 8) != 0;
+        return (this.data[175] & 8) != 0;
       }
       set
       {
-        this.data[175] &= (byte) 247;
+        this.data[175] &= 247;
         if (!value)
           return;
-        this.data[175] |= (byte) 8;
+        this.data[175] |= 8;
       }
     }
 
@@ -754,14 +696,14 @@ namespace ccenemyedit
     {
       get
       {
-        return ((int) this.data[174] & 32) != 0;
+        return (this.data[174] & 32) != 0;
       }
       set
       {
-        this.data[174] &= (byte) 223;
+        this.data[174] &= 223;
         if (!value)
           return;
-        this.data[174] |= (byte) 32;
+        this.data[174] |= 32;
       }
     }
 
@@ -769,14 +711,14 @@ namespace ccenemyedit
     {
       get
       {
-        return ((int) this.data[174] & 64) != 0;
+        return (this.data[174] & 64) != 0;
       }
       set
       {
-        this.data[174] &= (byte) 191;
+        this.data[174] &= 191;
         if (!value)
           return;
-        this.data[174] |= (byte) 64;
+        this.data[174] |= 64;
       }
     }
 
@@ -784,14 +726,14 @@ namespace ccenemyedit
     {
       get
       {
-        return ((int) this.data[174] & 128) != 0;
+        return (this.data[174] & 128) != 0;
       }
       set
       {
-        this.data[174] &= (byte) 127;
+        this.data[174] &= 127;
         if (!value)
           return;
-        this.data[174] |= (byte) 128;
+        this.data[174] |= 128;
       }
     }
 
@@ -833,9 +775,9 @@ namespace ccenemyedit
         {
           if (eles[row, column].Index > 0)
           {
-            this.data[64 + count * 2] = (byte) ((uint) eles[row, column].Index & (uint) byte.MaxValue);
+            this.data[64 + count * 2] = (byte) (eles[row, column].Index & byte.MaxValue);
             // Bit 6 is set on every stored high byte. The getter masks it off with 63.
-            this.data[64 + count * 2 + 1] = (byte) (((int) eles[row, column].Index >> 8 | 64) & (int) byte.MaxValue);
+            this.data[64 + count * 2 + 1] = (byte) ((eles[row, column].Index >> 8 | 64) & byte.MaxValue);
             ++count;
             // Only 48 ids fit; the count above keeps the filled cells within them.
             if (count >= 48)
@@ -845,7 +787,7 @@ namespace ccenemyedit
       }
       // Unused slots are zeroed so ids from removed cells do not linger.
       for (; count < 48; ++count)
-        this.data[64 + count * 2] = this.data[64 + count * 2 + 1] = (byte) 0;
+        this.data[64 + count * 2] = this.data[64 + count * 2 + 1] = 0;
     }
 
     /// <summary>
@@ -862,17 +804,17 @@ namespace ccenemyedit
         short[] masks = new short[8];
         int next = 0;
         for (int i = 0; i < elementIds.Length; ++i)
-          elementIds[i] = (short) ((uint) this.data[64 + i * 2] | (uint) (ushort) ((uint) this.data[64 + i * 2 + 1] & 63U) << 8);
+          elementIds[i] = (short) (this.data[64 + i * 2] | (this.data[64 + i * 2 + 1] & 63) << 8);
         for (int i = 0; i < masks.Length; ++i)
-          masks[i] = (short) ((uint) this.data[48 + i * 2] | (uint) this.data[48 + i * 2 + 1] << 8);
+          masks[i] = (short) (this.data[48 + i * 2] | this.data[48 + i * 2 + 1] << 8);
         for (int row = 0; row < 8; ++row)
         {
           for (int column = 0; column < 16; ++column)
           {
             // Each set bit takes the next id in order, so the id list must stay in step with the
             // mask bits. Cells with a clear bit get entry 0.
-            if (((int) masks[row] & 1 << column) != 0)
-              grid[row, column] = elements[(int) elementIds[next++]];
+            if ((masks[row] & 1 << column) != 0)
+              grid[row, column] = elements[elementIds[next++]];
             else
               grid[row, column] = elements[0];
           }
@@ -905,15 +847,15 @@ namespace ccenemyedit
     {
       get
       {
-        int treasureId = (int) this.TreasureId;
-        return (int) EnemyData.dropdata[treasureId * 8] | (int) EnemyData.dropdata[treasureId * 8 + 1] << 8;
+        int treasureId = this.TreasureId;
+        return EnemyData.dropdata[treasureId * 8] | EnemyData.dropdata[treasureId * 8 + 1] << 8;
       }
       set
       {
-        int treasureId = (int) this.TreasureId;
+        int treasureId = this.TreasureId;
         // Only the low 16 bits of the value are stored.
-        EnemyData.dropdata[treasureId * 8] = (byte) ((uint) value & (uint) byte.MaxValue);
-        EnemyData.dropdata[treasureId * 8 + 1] = (byte) (value >> 8 & (int) byte.MaxValue);
+        EnemyData.dropdata[treasureId * 8] = (byte) (value & byte.MaxValue);
+        EnemyData.dropdata[treasureId * 8 + 1] = (byte) (value >> 8 & byte.MaxValue);
       }
     }
 
@@ -921,14 +863,14 @@ namespace ccenemyedit
     {
       get
       {
-        int treasureId = (int) this.TreasureId;
-        return (int) EnemyData.dropdata[treasureId * 8 + 2] | (int) EnemyData.dropdata[treasureId * 8 + 3] << 8;
+        int treasureId = this.TreasureId;
+        return EnemyData.dropdata[treasureId * 8 + 2] | EnemyData.dropdata[treasureId * 8 + 3] << 8;
       }
       set
       {
-        int treasureId = (int) this.TreasureId;
-        EnemyData.dropdata[treasureId * 8 + 2] = (byte) ((uint) value & (uint) byte.MaxValue);
-        EnemyData.dropdata[treasureId * 8 + 3] = (byte) (value >> 8 & (int) byte.MaxValue);
+        int treasureId = this.TreasureId;
+        EnemyData.dropdata[treasureId * 8 + 2] = (byte) (value & byte.MaxValue);
+        EnemyData.dropdata[treasureId * 8 + 3] = (byte) (value >> 8 & byte.MaxValue);
       }
     }
 
@@ -936,14 +878,14 @@ namespace ccenemyedit
     {
       get
       {
-        int treasureId = (int) this.TreasureId;
-        return (int) EnemyData.dropdata[treasureId * 8 + 4] | (int) EnemyData.dropdata[treasureId * 8 + 5] << 8;
+        int treasureId = this.TreasureId;
+        return EnemyData.dropdata[treasureId * 8 + 4] | EnemyData.dropdata[treasureId * 8 + 5] << 8;
       }
       set
       {
-        int treasureId = (int) this.TreasureId;
-        EnemyData.dropdata[treasureId * 8 + 4] = (byte) ((uint) value & (uint) byte.MaxValue);
-        EnemyData.dropdata[treasureId * 8 + 5] = (byte) (value >> 8 & (int) byte.MaxValue);
+        int treasureId = this.TreasureId;
+        EnemyData.dropdata[treasureId * 8 + 4] = (byte) (value & byte.MaxValue);
+        EnemyData.dropdata[treasureId * 8 + 5] = (byte) (value >> 8 & byte.MaxValue);
       }
     }
 
@@ -951,14 +893,14 @@ namespace ccenemyedit
     {
       get
       {
-        int treasureId = (int) this.TreasureId;
-        return (int) EnemyData.dropdata[treasureId * 8 + 6] | (int) EnemyData.dropdata[treasureId * 8 + 7] << 8;
+        int treasureId = this.TreasureId;
+        return EnemyData.dropdata[treasureId * 8 + 6] | EnemyData.dropdata[treasureId * 8 + 7] << 8;
       }
       set
       {
-        int treasureId = (int) this.TreasureId;
-        EnemyData.dropdata[treasureId * 8 + 6] = (byte) ((uint) value & (uint) byte.MaxValue);
-        EnemyData.dropdata[treasureId * 8 + 7] = (byte) (value >> 8 & (int) byte.MaxValue);
+        int treasureId = this.TreasureId;
+        EnemyData.dropdata[treasureId * 8 + 6] = (byte) (value & byte.MaxValue);
+        EnemyData.dropdata[treasureId * 8 + 7] = (byte) (value >> 8 & byte.MaxValue);
       }
     }
 
