@@ -745,7 +745,7 @@ namespace ccenemyedit
     /// </summary>
     public void SetElement(int level, int grid, int index)
     {
-      if (level < 0 || level > 7 || (grid < 0 || grid > 15))
+      if (level < 0 || level > 7 || grid < 0 || grid > 15)
         return;
       ElementData[] elements = ElementData.Elements;
       // Must be read before the mask changes. The getter pairs stored ids with set mask bits, so
